@@ -72,4 +72,15 @@ public class DiscoveredControllerDisplayTests
 
         Assert.Equal(new[] { "ON 00:11:22:33:44:55", "OFF 00:11:22:33:44:55" }, received);
     }
+
+    [Fact]
+    public void BlinksPanelFilledThroughProperties()
+    {
+        panel.MAC_Address = "00:11:22:33:44:66";
+
+        BlinkButton.PerformClick();
+        BlinkButton.PerformClick();
+
+        Assert.Equal(new[] { "ON 00:11:22:33:44:66", "OFF 00:11:22:33:44:66" }, received);
+    }
 }

@@ -30,10 +30,10 @@ namespace Com.ELBETO.VertX.ControllerDisplay
 		private System.Windows.Forms.PictureBox picLED;
 
 		/// <summary>
-		/// Set by DisplayControllerData; cmdBlink_Click dereferences it, so a click before any
-		/// controller is shown would throw.
+		/// Set by DisplayControllerData; until then an empty board, so a click on a panel filled
+		/// through the User Properties has a BlinkState to write.
 		/// </summary>
-		Controller displayedController;
+		Controller displayedController = new Controller();
 		int blinkCnt = 0;
 		string strIPAddress = "";
 		string LEDPicState = "";
