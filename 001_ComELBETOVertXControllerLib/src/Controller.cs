@@ -106,14 +106,12 @@ namespace Com.ELBETO.VertX.ControllerLib {
             // sorting first as IComparable usually allows.
             if (obj is Controller) {
                 Controller other = (Controller)obj;
-                // The two fields are joined with no separator and compared as one string, so the
-                // board type leads the ordering and the MAC address breaks ties. A null field
-                // joins as an empty string.
-                String s1 = other.BoardType + other.MACAddress;
-                String s2 = this.BoardType + this.MACAddress;
-                // The current instance is on the left, so this sorts ascending. String.CompareTo
+                // The board type leads the ordering and the MAC address only breaks ties. A null
+                // field sorts before any other value.
+                int byType = String.Compare(this.BoardType, other.BoardType);
+                // The current instance is on the left, so this sorts ascending. String.Compare
                 // uses the current culture's rules, not an ordinal byte comparison.
-                return s2.CompareTo(s1);
+                return byType != 0 ? byType : String.Compare(this.MACAddress, other.MACAddress);
             }
             else {
                 throw new ArgumentException("object is not a Controller");
