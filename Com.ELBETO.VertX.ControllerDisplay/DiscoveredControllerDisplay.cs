@@ -82,10 +82,9 @@ namespace Com.ELBETO.VertX.ControllerDisplay
 				///<summary>
 				///called cmdBlink_Click, sends blink message, changes color
 				///</summary>
-				EventArgs ea = new EventArgs();
 				// Controller wants blinking but the panel is idle: turning it on also raises an ON
 				// command.
-				this.cmdBlink_Click(this, ea);
+				this.cmdBlink_Click(this, new EventArgs());
 			}
 
 			if(cntrlr.BlinkState == true  && blinking == true)
@@ -98,10 +97,9 @@ namespace Com.ELBETO.VertX.ControllerDisplay
 				///<summary>
 				///called cmdBlink_Click, sends blink message, changes color
 				///</summary>
-				EventArgs ea = new EventArgs();
 				// Controller stopped blinking but the panel still flashes: turning it off raises
 				// OFF and restores the green image.
-				this.cmdBlink_Click(this, ea);
+				this.cmdBlink_Click(this, new EventArgs());
 			}
 
 			if(cntrlr.BlinkState == false  && blinking == false)
@@ -261,7 +259,7 @@ namespace Com.ELBETO.VertX.ControllerDisplay
 				this.OnBlinkCommand(new BlinkEventArgs("OFF", this.lblMAC.Text));
 				// The off branch always resets to green so the indicator never stays yellow after
 				// stopping.
-				picLED.Image = ((System.Drawing.Image)(resources.GetObject("Green_LED")));;
+				picLED.Image = ((System.Drawing.Image)(resources.GetObject("Green_LED")));
 				LEDPicState = "Green";
 				blinking = false;
 				displayedController.BlinkState = false;
@@ -279,13 +277,13 @@ namespace Com.ELBETO.VertX.ControllerDisplay
 			if(LEDPicState == "Green")
 			{
 				System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DiscoveredControllerDisplay));
-				picLED.Image = ((System.Drawing.Image)(resources.GetObject("Yellow_LED")));;
+				picLED.Image = ((System.Drawing.Image)(resources.GetObject("Yellow_LED")));
 				LEDPicState = "Yellow";
 			}
 			else
 			{
 				System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DiscoveredControllerDisplay));
-				picLED.Image = ((System.Drawing.Image)(resources.GetObject("Green_LED")));;
+				picLED.Image = ((System.Drawing.Image)(resources.GetObject("Green_LED")));
 				LEDPicState = "Green";
 			}
 
